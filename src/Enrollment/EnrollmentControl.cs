@@ -21,7 +21,6 @@ using DPFPShrXTypeLibNET;
 
 using System.Drawing;
 using System.ComponentModel;
-using DPFPCtlXWrapperNET;
 
 
 
