@@ -153,16 +153,20 @@ namespace DPFP.Gui.Tests
 		}
 
 		[Fact]
-		public void ThrowingHandlerGoesToThreadExceptionAndLeavesSuccess()
+		public void ThrowingHandlerRejectsEnrollAndDelete()
 		{
 			_Show();
 			Exception myError = new InvalidOperationException("host failed");
 			_Control.OnDelete += delegate(object Control, int FingerMask, ref EventHandlerStatus Status) { throw myError; };
+			_Control.OnEnroll += delegate(object Control, int FingerMask, Template Template, ref EventHandlerStatus Status) { throw myError; };
 
-			DPFPEventHandlerStatusClass myStatus = _Status(DPFPEventHandlerStatusEnum.DPFES_FAILURE);
-			_Reader.RaiseOnDelete(1, myStatus);
-			Assert.Equal(new[] { myError }, _ThreadExceptions);
-			Assert.Equal(DPFPEventHandlerStatusEnum.DPFES_SUCCESS, myStatus.Status);
+			DPFPEventHandlerStatusClass myDeleteStatus = _Status(DPFPEventHandlerStatusEnum.DPFES_SUCCESS);
+			DPFPEventHandlerStatusClass myEnrollStatus = _Status(DPFPEventHandlerStatusEnum.DPFES_SUCCESS);
+			_AssertRejected(ErrorCodes.DPFP_E_BAD_EVENT_HANDLING, DPFPGuiResources.DPFPErrorMessage_BadEventHandling, () => _Reader.RaiseOnDelete(1, myDeleteStatus));
+			_AssertRejected(ErrorCodes.DPFP_E_BAD_EVENT_HANDLING, DPFPGuiResources.DPFPErrorMessage_BadEventHandling, () => _Reader.RaiseOnEnroll(2, _ReaderTemplate(1), myEnrollStatus));
+			Assert.Equal(DPFPEventHandlerStatusEnum.DPFES_FAILURE, myDeleteStatus.Status);
+			Assert.Equal(DPFPEventHandlerStatusEnum.DPFES_FAILURE, myEnrollStatus.Status);
+			Assert.Equal(new[] { myError, myError }, _ThreadExceptions);
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace DPFP.Gui.Tests
 		}
 
 		[Fact]
-		public void CompleteRejectsMissingDataAndSurvivesAThrowingHandler()
+		public void CompleteRejectsMissingDataAndAThrowingHandler()
 		{
 			_Show();
 			Exception myError = new InvalidOperationException("host failed");
@@ -49,10 +49,10 @@ namespace DPFP.Gui.Tests
 				_AssertRejected(ErrorCodes.DPFP_E_INVALID_PARAMETER, DPFPGuiResources.DPFPErrorMessage_BadVerificationData, myRaise);
 			Assert.Empty(_ThreadExceptions);
 
-			DPFPEventHandlerStatusClass myStatus = new DPFPEventHandlerStatusClass { Status = DPFPEventHandlerStatusEnum.DPFP_EVENT_HANDLER_FAIL };
+			DPFPEventHandlerStatusClass myStatus = new DPFPEventHandlerStatusClass { Status = DPFPEventHandlerStatusEnum.DPFP_EVENT_HANDLER_SUCCESS };
 			_Reader.RaiseOnComplete(_ReaderFeatureSet(1), myStatus);
 			Assert.Equal(new[] { myError }, _ThreadExceptions);
-			Assert.Equal(DPFPEventHandlerStatusEnum.DPFP_EVENT_HANDLER_SUCCESS, myStatus.Status);
+			Assert.Equal(DPFPEventHandlerStatusEnum.DPFP_EVENT_HANDLER_FAIL, myStatus.Status);
 		}
 
 		[Fact]

@@ -78,9 +78,10 @@ namespace DPFP.Gui.Enrollment
 						catch (System.Exception exc)
 						{
 							// Exceptions from host code go to the application's thread-exception
-							// handling instead of back out of Invoke. The catch blocks in the
-							// relay methods therefore see only failures of Invoke itself.
+							// handling and then back out of Invoke, so that the catch blocks in
+							// the relay methods see them too.
 							Application.OnThreadException(exc);
+							throw;
 						}
 					}
 				)
@@ -148,6 +149,9 @@ namespace DPFP.Gui.Enrollment
 			}
 			catch (System.Exception exc)
 			{
+				// A failed handler rejects the deletion.
+				myStatus.Status = DPFPEventHandlerStatusEnum.DPFES_FAILURE;
+
 				// Call exception factory.
 				ExceptionFactory.Throw
 				(
@@ -252,6 +256,9 @@ namespace DPFP.Gui.Enrollment
 			}
 			catch (System.Exception exc)
 			{
+				// A failed handler rejects the enrollment.
+				myStatus.Status = DPFPEventHandlerStatusEnum.DPFES_FAILURE;
+
 				// Call exception factory.
 				ExceptionFactory.Throw
 				(

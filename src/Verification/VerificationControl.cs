@@ -139,9 +139,10 @@ namespace DPFP.Gui.Verification
 				this._ReaderSerialNumber = _SerialNumber.ToString();
 
 				// attempt to set the reader property
-				if (this._myVerificationControl.OcxState != null && this._myVerificationControl.ReaderSerialNumber != ("{" + _SerialNumber.ToString() + "}"))
+				if (this._myVerificationControl.OcxState != null)
 				{
-					this._myVerificationControl.ReaderSerialNumber = ("{" + _SerialNumber.ToString() + "}");
+					if (this._myVerificationControl.ReaderSerialNumber != ("{" + _SerialNumber.ToString() + "}"))
+						this._myVerificationControl.ReaderSerialNumber = ("{" + _SerialNumber.ToString() + "}");
 					myResult = true; // reader set
 				} // reader property settable
 			} // try
@@ -170,9 +171,10 @@ namespace DPFP.Gui.Verification
 				this._ActiveState = ActiveState;
 
 				// attempt to set the reader property
-				if (this._myVerificationControl.OcxState != null && this._myVerificationControl.Active != ActiveState)
+				if (this._myVerificationControl.OcxState != null)
 				{
-					this._myVerificationControl.Active = ActiveState;
+					if (this._myVerificationControl.Active != ActiveState)
+						this._myVerificationControl.Active = ActiveState;
 					myResult = true; // active state set
 				} // control active state settable
 			} // try
@@ -195,10 +197,9 @@ namespace DPFP.Gui.Verification
 				bool result = true;
 				result &= this._SetReaderSerialNumber(this._ReaderSerialNumber);
 				result &= this._SetActiveState(this._ActiveState);
-				// The flag clears only when both setters report that they wrote to the reader
-				// component. That happens only when its OcxState exists and the value differs.
-				// Until then, every Enter, VisibleChanged or handler assignment reapplies the held
-				// values.
+				// The flag clears only when both setters report that the reader component holds the
+				// value. That happens once its OcxState exists. Until then, every Enter,
+				// VisibleChanged or handler assignment reapplies the held values.
 				this._DelayedInit = !result;
 			} // need to delay init
 		}// _AttemptDelayInit
@@ -258,8 +259,8 @@ namespace DPFP.Gui.Verification
 						catch (Exception ex)
 						{
 							// A handler exception is reported through Application.ThreadException
-							// instead of escaping. The status is fed back as the handler left it,
-							// which is Success unless the handler changed it first.
+							// instead of escaping, and Failure is fed back.
+							myStatus = EventHandlerStatus.Failure;
 							Application.OnThreadException(ex);
 						}// catch
 					});
