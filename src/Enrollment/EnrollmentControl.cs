@@ -110,19 +110,13 @@ namespace DPFP.Gui.Enrollment
 				);
 			}
 
-			// Create helper objects.
-			DPFPEventHandlerStatus myStatus = new DPFPEventHandlerStatusClass();
-
 			// Read status
-			myStatus = (DPFPEventHandlerStatus)Status; 
+			DPFPEventHandlerStatus myStatus = (DPFPEventHandlerStatus)Status; 
 
 			//
 			//  Make callback
 			//
 			EventHandlerStatus EventHandlerStatus = EventHandlerStatus.Success;
-
-			// Set default status.
-			EventHandlerStatus = EventHandlerStatus.Success;
 
 			// Invoke event handler
 			try
@@ -199,15 +193,11 @@ namespace DPFP.Gui.Enrollment
 				);
 			}
 
-			// Create helper objects.
-			DPFPEventHandlerStatus myStatus = new DPFPEventHandlerStatusClass();
-			DPFPTemplate myNETTemplate = new DPFPTemplateClass();
-
 			// Read parameters.
-			myStatus = (DPFPEventHandlerStatus)Status;
+			DPFPEventHandlerStatus myStatus = (DPFPEventHandlerStatus)Status;
 			// The COM template is serialized to bytes and then deserialized into a managed
 			// Template. The host therefore receives a DPFP.Template and never the COM object.
-			myNETTemplate = (DPFPTemplate)Template;
+			DPFPTemplate myNETTemplate = (DPFPTemplate)Template;
 
 
 			// Export template from COM provider.
@@ -216,10 +206,7 @@ namespace DPFP.Gui.Enrollment
 			//
 			//  Make callback
 			//
-			EventHandlerStatus EventHandlerStatus  = EventHandlerStatus.Success;
-
-			// Set default status.
-			EventHandlerStatus = EventHandlerStatus.Success;
+			EventHandlerStatus EventHandlerStatus = EventHandlerStatus.Success;
 
 			// Emulate Template Data.
 			Template myTemplate = new Template();

@@ -226,18 +226,15 @@ namespace DPFP.Gui.Verification
 				DPFP.Error.ExceptionFactory.Throw(DPFP.Error.ErrorCodes.DPFP_E_INVALID_PARAMETER, DPFPGuiResources.DPFPErrorMessage_BadVerificationData);
 			}
 
-			// create native wrapper objects
-			DPFPCtlXTypeLibNET.DPFPEventHandlerStatus myNativeStatus = new DPFPCtlXTypeLibNET.DPFPEventHandlerStatusClass();
-			myNativeStatus = (DPFPCtlXTypeLibNET.DPFPEventHandlerStatus)Status;
-			DPFPShrXTypeLibNET.DPFPFeatureSet myNativeFeatureSet = new DPFPShrXTypeLibNET.DPFPFeatureSetClass();
-			myNativeFeatureSet = (DPFPShrXTypeLibNET.DPFPFeatureSet)FeatureSet;
+			// read the native wrapper objects
+			DPFPCtlXTypeLibNET.DPFPEventHandlerStatus myNativeStatus = (DPFPCtlXTypeLibNET.DPFPEventHandlerStatus)Status;
+			DPFPShrXTypeLibNET.DPFPFeatureSet myNativeFeatureSet = (DPFPShrXTypeLibNET.DPFPFeatureSet)FeatureSet;
 			#endregion
 			// The native feature set is copied into a managed FeatureSet by serializing it, so
 			// handlers never receive the COM object.
 			byte[] Serialized = (byte[])((DPFPShrXTypeLibNET.IDPFPFeatureSet)myNativeFeatureSet).Serialize();
 
 			EventHandlerStatus myStatus = EventHandlerStatus.Success;
-			myStatus = EventHandlerStatus.Success;
 			FeatureSet myFeatureSet = new FeatureSet();
 			((DPFP.Data)myFeatureSet).DeSerialize(Serialized);
 
