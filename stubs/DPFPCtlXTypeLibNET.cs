@@ -13,13 +13,9 @@ namespace DPFPCtlXTypeLibNET
 		DPFP_EVENT_HANDLER_FAIL = 1
 	}
 
-	public interface IDPFPEventHandlerStatus
+	public interface DPFPEventHandlerStatus
 	{
 		DPFPEventHandlerStatusEnum Status { get; set; }
-	}
-
-	public interface DPFPEventHandlerStatus : IDPFPEventHandlerStatus
-	{
 	}
 
 	/// <summary>

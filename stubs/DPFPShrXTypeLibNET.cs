@@ -19,14 +19,10 @@ namespace DPFPShrXTypeLibNET
 		public void Deserialize(object pVal) { _Data = (byte[])pVal; }
 	}
 
-	public interface IDPFPFeatureSet
+	public interface DPFPFeatureSet
 	{
 		object Serialize();
 		void Deserialize(object pVal);
-	}
-
-	public interface DPFPFeatureSet : IDPFPFeatureSet
-	{
 	}
 
 	/// <summary>

@@ -232,11 +232,11 @@ namespace DPFP.Gui.Verification
 			#endregion
 			// The native feature set is copied into a managed FeatureSet by serializing it, so
 			// handlers never receive the COM object.
-			byte[] Serialized = (byte[])((DPFPShrXTypeLibNET.IDPFPFeatureSet)myNativeFeatureSet).Serialize();
+			byte[] Serialized = (byte[])myNativeFeatureSet.Serialize();
 
 			EventHandlerStatus myStatus = EventHandlerStatus.Success;
 			FeatureSet myFeatureSet = new FeatureSet();
-			((DPFP.Data)myFeatureSet).DeSerialize(Serialized);
+			myFeatureSet.DeSerialize(Serialized);
 
 			#region Invoke
 			try
@@ -276,10 +276,10 @@ namespace DPFP.Gui.Verification
 			switch (myStatus)
 			{
 				case EventHandlerStatus.Success:
-					((DPFPCtlXTypeLibNET.IDPFPEventHandlerStatus)myNativeStatus).Status = DPFPCtlXTypeLibNET.DPFPEventHandlerStatusEnum.DPFP_EVENT_HANDLER_SUCCESS;
+					myNativeStatus.Status = DPFPCtlXTypeLibNET.DPFPEventHandlerStatusEnum.DPFP_EVENT_HANDLER_SUCCESS;
 					break;
 				case EventHandlerStatus.Failure:
-					((DPFPCtlXTypeLibNET.IDPFPEventHandlerStatus)myNativeStatus).Status = DPFPCtlXTypeLibNET.DPFPEventHandlerStatusEnum.DPFP_EVENT_HANDLER_FAIL;
+					myNativeStatus.Status = DPFPCtlXTypeLibNET.DPFPEventHandlerStatusEnum.DPFP_EVENT_HANDLER_FAIL;
 					break;
 			}// status feedback translation switch statement
 			#endregion
