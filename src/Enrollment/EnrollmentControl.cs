@@ -197,11 +197,11 @@ namespace DPFP.Gui.Enrollment
 			DPFPEventHandlerStatus myStatus = (DPFPEventHandlerStatus)Status;
 			// The COM template is serialized to bytes and then deserialized into a managed
 			// Template. The host therefore receives a DPFP.Template and never the COM object.
-			DPFPTemplate myNETTemplate = (DPFPTemplate)Template;
+			DPFPTemplate myNativeTemplate = (DPFPTemplate)Template;
 
 
 			// Export template from COM provider.
-			byte[] myTemplateData = (byte[])myNETTemplate.Serialize();
+			byte[] myTemplateData = (byte[])myNativeTemplate.Serialize();
 
 			//
 			//  Make callback

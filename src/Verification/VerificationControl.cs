@@ -127,22 +127,22 @@ namespace DPFP.Gui.Verification
 			bool myResult = false;
 			try
 			{
-				Guid _SerialNumber = Guid.Empty;
+				Guid myGUID = Guid.Empty;
 				if (SerialNumber != null)
 				{
 					// A string that is not a GUID throws here, so the method returns false and the
 					// previously held serial number is kept. Null selects Guid.Empty.
-					_SerialNumber = new Guid(SerialNumber);
+					myGUID = new Guid(SerialNumber);
 				}
 				// The serial number is held without braces, but the reader component is given and
 				// compared against the braced form. For example, "x" is held but "{x}" is written.
-				this._ReaderSerialNumber = _SerialNumber.ToString();
+				this._ReaderSerialNumber = myGUID.ToString();
 
 				// attempt to set the reader property
 				if (this._myVerificationControl.OcxState != null)
 				{
-					if (this._myVerificationControl.ReaderSerialNumber != ("{" + _SerialNumber.ToString() + "}"))
-						this._myVerificationControl.ReaderSerialNumber = ("{" + _SerialNumber.ToString() + "}");
+					if (this._myVerificationControl.ReaderSerialNumber != ("{" + myGUID.ToString() + "}"))
+						this._myVerificationControl.ReaderSerialNumber = ("{" + myGUID.ToString() + "}");
 					myResult = true; // reader set
 				} // reader property settable
 			} // try
